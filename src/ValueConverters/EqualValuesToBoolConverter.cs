@@ -1,0 +1,34 @@
+using System.Globalization;
+using System.Windows.Data;
+using Lib.NetExtension.Helpers;
+using Lib.NetExtension.Misc.Concurrency;
+
+namespace PRILEVIA.NextExtension.Windows.ValueConverters
+{
+    /// <summary>
+    /// True when the value equals the converter parameter; this is useful for radio buttons bound
+    /// to one value each.
+    /// </summary>
+    [ValueConversion(typeof(object), typeof(bool))]
+    public class EqualValuesToBoolConverter : ValueConverter<object?, bool, object?>
+    {
+        public bool Invert { get; set; }
+
+        protected override bool DoConvert(object? value, object? parameter, CultureInfo culture)
+        {
+            var result = ObjectEqualityHelper.IsSameValue(value, parameter);
+            return Invert == false ? result : !result;
+        }
+
+        /// <summary>
+        /// Checked gives the parameter back and unchecked gives null, so unchecking sets the source
+        /// to null.
+        /// </summary>
+        protected override object? DoConvertBack(bool value, object? parameter, CultureInfo culture)
+        {
+            if (Invert)
+                value = !value;
+            return value == false ? null : parameter;
+        }
+    }
+}

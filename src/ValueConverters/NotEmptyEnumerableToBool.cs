@@ -1,0 +1,23 @@
+using System.Collections;
+using System.Globalization;
+using System.Windows.Data;
+using Lib.NetExtension.Extensions;
+using Lib.NetExtension.Misc.Concurrency;
+using Lib.NetExtension.Misc.MetaData;
+
+namespace PRILEVIA.NextExtension.Windows.ValueConverters
+{
+    [ValueConversion(typeof(IEnumerable), typeof(bool))]
+    public class NotEmptyEnumerableToBool : OneWayValueConverter<IEnumerable?, bool>
+    {
+        /// <summary>
+        /// Reads only the first item, so large or lazy sequences are not fully enumerated.
+        /// </summary>
+        protected override bool DoConvert(IEnumerable? value, CultureInfo culture)
+        {
+            if (value == null) return false; 
+            // The enumerator is not disposed.
+            return value.GetEnumerator().MoveNext();
+        }
+    }
+}
