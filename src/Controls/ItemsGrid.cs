@@ -25,7 +25,7 @@ namespace PRILEVIA.NextExtension.Windows.Controls
 
         private static void OnItemTemplateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            foreach (var containerElement in ((ItemsGrid)d).Children.OfType<ContentPresenter>())
+            foreach (var containerElement in ((ItemsGrid)d).Children.OfType<DataCell>())
                 containerElement.ContentTemplate = (DataTemplate)e.NewValue;
         }
 

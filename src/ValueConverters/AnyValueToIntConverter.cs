@@ -44,7 +44,7 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
         {
             if (_initialType != null)
             {
-                if (_initialType == typeof(double))
+                if (_initialType == typeof(int))
                     return value;
                 var typeConverter = TypeDescriptor.GetConverter(typeof(int));
                 if (typeConverter.CanConvertTo(_initialType))
