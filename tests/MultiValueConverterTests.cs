@@ -1,0 +1,32 @@
+using System.Collections;
+using System.Globalization;
+using System.Windows.Data;
+using PRILEVIA.NextExtension.Windows.MultiValueConverters;
+using Xunit;
+
+namespace Tests;
+
+public class MultiValueConverterTests
+{
+	private static readonly CultureInfo Culture = CultureInfo.InvariantCulture;
+
+	[Fact]
+	public void BooleanAndMultiConverter_SkipsNulls_AndIsFalseWithoutArguments()
+	{
+		IMultiValueConverter converter = new BooleanAndMultiConverter();
+
+		Assert.True((bool)converter.Convert(new object?[] { true, null, true }!, typeof(bool), null, Culture));
+		Assert.False((bool)converter.Convert(new object?[] { true, false }!, typeof(bool), null, Culture));
+		Assert.False((bool)converter.Convert(new object?[] { null }!, typeof(bool), null, Culture));
+	}
+
+	[Fact]
+	public void ConcatenationMultiConverter_SkipsNullCollections()
+	{
+		IMultiValueConverter converter = new ConcatenationMultiConverter();
+
+		var result = (IEnumerable)converter.Convert(new object?[] { new[] { 1, 2 }, null, new List<string> { "a" } }!, typeof(IEnumerable), null, Culture);
+
+		Assert.Equal(new object[] { 1, 2, "a" }, result.Cast<object>());
+	}
+}
