@@ -14,6 +14,7 @@ public class ControlTests
 	{
 		var five = new Style();
 		var integer = new Style();
+		var forNull = new Style();
 		var fallback = new Style();
 		var selector = new CaseStyleSelector
 		{
@@ -21,10 +22,12 @@ public class ControlTests
 			{
 				new ValueCaseStyleSelectorItem { If = "5", Then = five },
 				new CaseStyleSelectorIntTypeItem { Then = integer },
+				new NullCaseStyleSelectorItem { Then = forNull },
 			},
 			Default = fallback,
 		};
 
+		Assert.Same(forNull, selector.SelectStyle(null, null!));
 		Assert.Same(five, selector.SelectStyle(5, null!));
 		Assert.Same(integer, selector.SelectStyle(6L, null!));
 		Assert.Same(fallback, selector.SelectStyle("hello", null!));
@@ -53,7 +56,7 @@ public class ControlTests
 	}
 
 	[Fact]
-	public void ItemsGrid_KeepsAHeaderRowAndARowPerItem_InSourceOrder()
+	public void ItemsGrid_KeepsAHeaderRowAndARowPerItem_InSourceOrder_AndTakesLaterHeadersAndCellTemplates()
 	{
 		StaThread.Run(() =>
 		{
@@ -85,6 +88,13 @@ public class ControlTests
 			grid.IsHeadersVisible = false;
 			Assert.Equal(0, grid.RowDefinitions[0].Height.Value);
 			Assert.True(grid.RowDefinitions[^1].Height.IsStar);
+
+			grid.IsHeadersVisible = true;
+			ItemsGrid.SetHeader(grid.ColumnDefinitions[1], "B");
+			Assert.Contains(grid.Children.OfType<ItemsGrid.HeaderCell>(), x => "B".Equals(x.Content) && Grid.GetColumn(x) == 1);
+			var template = new DataTemplate();
+			ItemsGrid.SetCellTemplate(grid.ColumnDefinitions[1], template);
+			Assert.Equal(3, grid.Children.OfType<ItemsGrid.DataCell>().Count(x => Grid.GetColumn(x) == 1 && x.ContentTemplate == template));
 		});
 	}
 }

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Markup;
-using Lib.NetExtension;
 
 namespace PRILEVIA.NextExtension.Windows.Controls;
 
@@ -19,8 +18,6 @@ public class CaseStyleSelector : StyleSelector
 	/// </summary>
 	public override Style? SelectStyle(object? item, DependencyObject container)
 	{
-		ArgumentValidation.NotNull(item, "item");
-		
 		if (ValueConverter != null)
 		{
 			// A null converter result ends selection with no style and skips the cases,

@@ -232,6 +232,7 @@ namespace PRILEVIA.NextExtension.Windows.Controls
 
         private static void HeaderPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            (LogicalTreeHelper.GetParent(d) as ItemsGrid)?.RecreateHeaders();
         }
 
         public static readonly DependencyProperty CellTemplateProperty = DependencyProperty.RegisterAttached(
@@ -246,6 +247,7 @@ namespace PRILEVIA.NextExtension.Windows.Controls
 
         private static void CellTemplatePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
+            (LogicalTreeHelper.GetParent(d) as ItemsGrid)?.RecreateItems();
         }
 
         private bool _isInited;
