@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 using PRILEVIA.NextExtension.Windows.MultiValueConverters;
 using Xunit;
@@ -11,11 +12,12 @@ public class MultiValueConverterTests
 	private static readonly CultureInfo Culture = CultureInfo.InvariantCulture;
 
 	[Fact]
-	public void BooleanAndMultiConverter_SkipsNulls_AndIsFalseWithoutArguments()
+	public void BooleanAndMultiConverter_SkipsNullsAndUnsetValues_AndIsFalseWithoutArguments()
 	{
 		IMultiValueConverter converter = new BooleanAndMultiConverter();
 
 		Assert.True((bool)converter.Convert(new object?[] { true, null, true }!, typeof(bool), null, Culture));
+		Assert.True((bool)converter.Convert(new[] { true, DependencyProperty.UnsetValue, true }, typeof(bool), null, Culture));
 		Assert.False((bool)converter.Convert(new object?[] { true, false }!, typeof(bool), null, Culture));
 		Assert.False((bool)converter.Convert(new object?[] { null }!, typeof(bool), null, Culture));
 	}

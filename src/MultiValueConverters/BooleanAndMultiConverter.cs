@@ -23,8 +23,8 @@ namespace PRILEVIA.NextExtension.Windows.MultiValueConverters
 			foreach (var val in GetNotEmptyArguments(values))
 			{
 				// System.Convert.ToBoolean accepts bool, numbers (non-zero is true) and the
-				// strings "True"/"False"; other values, such as DependencyProperty.UnsetValue,
-				// throw InvalidCastException. The loop stops at the first false.
+				// strings "True"/"False"; other values throw InvalidCastException. The loop stops at
+				// the first false.
 				result &= System.Convert.ToBoolean(val);
 				assigned = true;
 				if (!result)

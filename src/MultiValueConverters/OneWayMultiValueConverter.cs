@@ -47,11 +47,11 @@ namespace PRILEVIA.NextExtension.Windows.MultiValueConverters
 
 
 		/// <summary>
-		/// The values that are not null; DependencyProperty.UnsetValue is not null and stays.
+		/// The values that are neither null nor DependencyProperty.UnsetValue.
 		/// </summary>
 		protected IEnumerable<TArgument> GetNotEmptyArguments(TArgument[] values)
 		{
-			return values.Where(x => x != null);
+			return values.Where(x => x != null && !ReferenceEquals(x, DependencyProperty.UnsetValue));
 		}
 
 
