@@ -60,9 +60,9 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
             
             foreach (SwitchConverterCase converterCase in this.Cases)
             {
-                // Case values set in markup are usually strings, so a non-string value such as an
-                // int 1 does not match the case "1".
-                if (value == converterCase.If || value.Equals(converterCase.If))
+                // Case values set in markup are usually strings; IsSameValue lets an int 1 match
+                // the case "1".
+                if (ObjectEqualityHelper.IsSameValue(value, converterCase.If))
                 {
                     return converterCase.Then;
                 }

@@ -26,10 +26,9 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 
 		protected override object DoConvertBack(bool value, CultureInfo culture)
 		{
-			// Returns Value when the checkbox state means "equal": true without Invert. With
-			// Invert set, both true and false return Value, so any write-back assigns Value to the
-			// source.
-			if (value || Invert)
+			// Returns Value when the checkbox state means "equal": true without Invert, false with
+			// it.
+			if (value != Invert)
 				return Value;
 
 			// UnsetValue leaves the source unchanged, so unchecking a radio-style option does not
