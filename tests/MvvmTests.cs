@@ -21,7 +21,9 @@ public class MvvmTests
 			set => SetProperty(ref _value, value);
 		}
 
+		// Two attributes on one property, as AllowMultiple permits.
 		[CalculatedProperty(nameof(Value))]
+		[CalculatedProperty(nameof(Command))]
 		public int Twice => Value * 2;
 
 		public Command Command { get; }

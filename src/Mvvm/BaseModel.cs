@@ -319,13 +319,12 @@ namespace PRILEVIA.NextExtension.Windows.Mvvm
 					if (!_calculatedPropertiesCache.TryGetValue(GetType(), out CalculatedPropertyMap? calculatedPropertyMap))
 					{
 						// Static and non-public properties are scanned too, so attributes on
-						// private computed properties also count. Only one
-						// CalculatedPropertyAttribute is read per property even though
-						// AllowMultiple is true, so list all masters in one attribute.
+						// private computed properties also count. Every
+						// CalculatedPropertyAttribute of a property is read, as AllowMultiple
+						// permits several.
 						foreach (var property in GetType().GetProperties(BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic))
 						{
-							var attribute = property.GetCustomAttribute<CalculatedPropertyAttribute>();
-							if (attribute != null)
+							foreach (var attribute in property.GetCustomAttributes<CalculatedPropertyAttribute>())
 								foreach (var masterProperty in attribute.MasterProperties)
 								{
 									// Null or empty master names are ignored instead of rejected.
