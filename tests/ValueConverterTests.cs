@@ -24,16 +24,19 @@ public class ValueConverterTests
 	}
 
 	[Fact]
-	public void ValueMatching_StringWrittenInMarkupMatchesBoundInt_InvertConvertsBack_AndSwitchFallsBackToDefault()
+	public void ValueMatching_StringWrittenInMarkupMatchesBoundInt_InvertConvertsBack_AnUncheckedRadioLeavesTheSource_AndSwitchFallsBackToDefault()
 	{
 		IValueConverter equal = new ValueEqualToBoolConverter { Value = "5" };
 		IValueConverter notEqual = new ValueEqualToBoolConverter { Value = "5", Invert = true };
+		IValueConverter radio = new EqualValuesToBoolConverter();
 		IValueConverter switchConverter = new SwitchConverter { Cases = { new SwitchConverterCase("a", 1), new SwitchConverterCase("1", 2) }, Default = 0 };
 
 		Assert.True((bool)equal.Convert(5, typeof(bool), null, Culture));
 		Assert.False((bool)equal.Convert(6, typeof(bool), null, Culture));
 		Assert.Same(DependencyProperty.UnsetValue, notEqual.ConvertBack(true, typeof(object), null, Culture));
 		Assert.Equal("5", notEqual.ConvertBack(false, typeof(object), null, Culture));
+		Assert.Equal("5", radio.ConvertBack(true, typeof(object), "5", Culture));
+		Assert.Same(DependencyProperty.UnsetValue, radio.ConvertBack(false, typeof(object), "5", Culture));
 		Assert.Equal(1, switchConverter.Convert("a", typeof(object), null, Culture));
 		Assert.Equal(2, switchConverter.Convert(1, typeof(object), null, Culture));
 		Assert.Equal(0, switchConverter.Convert("b", typeof(object), null, Culture));

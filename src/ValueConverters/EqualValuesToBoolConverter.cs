@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Windows;
 using System.Windows.Data;
 using Lib.NetExtension.Helpers;
 using Lib.NetExtension.Misc.Concurrency;
@@ -21,14 +22,14 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
         }
 
         /// <summary>
-        /// Checked gives the parameter back and unchecked gives null, so unchecking sets the source
-        /// to null.
+        /// Checked gives the parameter back and unchecked gives UnsetValue, which leaves the source
+        /// unchanged when another radio button of the group is checked.
         /// </summary>
         protected override object? DoConvertBack(bool value, object? parameter, CultureInfo culture)
         {
             if (Invert)
                 value = !value;
-            return value == false ? null : parameter;
+            return value == false ? DependencyProperty.UnsetValue : parameter;
         }
     }
 }
