@@ -55,6 +55,19 @@ public class ValueConverterTests
 	}
 
 	[Fact]
+	public void ValueLargerThanToBoolConverter_ReadsAThresholdWrittenInMarkup_WhateverTheCurrentCulture()
+	{
+		StaThread.Run(() =>
+		{
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			IValueConverter converter = new ValueLargerThanToBoolConverter { Value = "0.5" };
+
+			Assert.True((bool)converter.Convert(0.7, typeof(bool), null, Culture));
+			Assert.False((bool)converter.Convert(0.5, typeof(bool), null, Culture));
+		});
+	}
+
+	[Fact]
 	public void TypeInheritanceToVisibilityConverter_ChecksTheTypeParameter()
 	{
 		IValueConverter converter = new TypeInheritanceToVisibilityConverter();

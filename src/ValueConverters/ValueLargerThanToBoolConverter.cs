@@ -28,15 +28,15 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 		private static int CompareValues(IComparable v1, IComparable v2)
 		{
 			// Converts a string Value into the numeric type of the bound value, since XAML
-			// attributes supply strings. Parse uses the current culture and throws FormatException
-			// on text that is not a number, which is not caught here. Other type pairs are left to
-			// CompareTo, which can throw ArgumentException.
+			// attributes supply strings. Parse reads them with the invariant culture, as XAML reads
+			// its numbers, and throws FormatException on text that is not a number, which is not
+			// caught here. Other type pairs are left to CompareTo, which can throw ArgumentException.
 			if (v2 is string && (v1 is double || v1 is int))
 			{
 				if (v1 is double)
-					v2 = Double.Parse((string)v2);
+					v2 = Double.Parse((string)v2, CultureInfo.InvariantCulture);
 				else
-					v2 = Int32.Parse((string)v2);
+					v2 = Int32.Parse((string)v2, CultureInfo.InvariantCulture);
 			}
 
 			return v1.CompareTo(v2);
