@@ -86,5 +86,6 @@ public class MvvmTests
 		Assert.Equal(7, received);
 		Assert.True(command.CanExecute("5"));
 		Assert.False(command.CanExecute(new object()));
+		Assert.False(command.CanExecute("abc"));
 	}
 }

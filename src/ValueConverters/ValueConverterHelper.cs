@@ -33,25 +33,33 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 				return default;
 			}
 
-			// The converter routes are the same as in UniversalValueConverter, but here exceptions
-			// from ConvertFrom and ConvertTo are not caught and reach the caller.
-			if (value != null)
+			// The converter routes are the same as in UniversalValueConverter; an exception from
+			// ConvertFrom or ConvertTo, such as text that is not a number, gives failure.
+			try
 			{
-				var targetTypeConverter = TypeDescriptor.GetConverter(typeof(T));
-				if (targetTypeConverter.CanConvertFrom(value.GetType()))
+				if (value != null)
 				{
-					success = true;
-					// ConvertFrom and ConvertTo are called without a culture, so they use the
-					// current culture rather than the binding's culture.
-					return (T)targetTypeConverter.ConvertFrom(value);
-				}
+					var targetTypeConverter = TypeDescriptor.GetConverter(typeof(T));
+					if (targetTypeConverter.CanConvertFrom(value.GetType()))
+					{
+						success = true;
+						// ConvertFrom and ConvertTo are called without a culture, so they use the
+						// current culture rather than the binding's culture.
+						return (T)targetTypeConverter.ConvertFrom(value);
+					}
 
-				var valueTypeConverter = TypeDescriptor.GetConverter(value.GetType());
-				if (valueTypeConverter.CanConvertTo(typeof(T)))
-				{
-					success = true;
-					return (T)valueTypeConverter.ConvertTo(value, typeof(T));
+					var valueTypeConverter = TypeDescriptor.GetConverter(value.GetType());
+					if (valueTypeConverter.CanConvertTo(typeof(T)))
+					{
+						success = true;
+						return (T)valueTypeConverter.ConvertTo(value, typeof(T));
+					}
 				}
+			}
+			catch (Exception)
+			{
+				success = false;
+				return default;
 			}
 
 			// The last attempt; its result and success flag are returned as they are, including a
