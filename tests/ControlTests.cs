@@ -56,7 +56,7 @@ public class ControlTests
 	}
 
 	[Fact]
-	public void ItemsGrid_KeepsAHeaderRowAndARowPerItem_InSourceOrder_AndTakesLaterHeadersAndCellTemplates()
+	public void ItemsGrid_KeepsAHeaderRowAndARowPerItem_InSourceOrder_AndTakesLaterHeadersAndCellTemplates_AndRemovesValueTypeItems()
 	{
 		StaThread.Run(() =>
 		{
@@ -95,6 +95,13 @@ public class ControlTests
 			var template = new DataTemplate();
 			ItemsGrid.SetCellTemplate(grid.ColumnDefinitions[1], template);
 			Assert.Equal(3, grid.Children.OfType<ItemsGrid.DataCell>().Count(x => Grid.GetColumn(x) == 1 && x.ContentTemplate == template));
+
+			// A value-type item is boxed anew for each change, so its row is found by value.
+			var numbers = new ObservableCollection<int> { 1, 2 };
+			grid.ItemsSource = numbers;
+			numbers.Remove(1);
+			Assert.Equal(2, grid.RowDefinitions.Count);
+			Assert.DoesNotContain(grid.Children.OfType<ItemsGrid.DataCell>(), x => 1.Equals(x.Content));
 		});
 	}
 }
