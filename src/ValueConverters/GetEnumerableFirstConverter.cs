@@ -17,8 +17,8 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
         protected override object? DoConvert(IEnumerable? value, CultureInfo culture)
         {
             if (value == null) return null; 
-            // The enumerator is not disposed.
             var enumerator = value.GetEnumerator();
+            using var disposableEnumerator = enumerator as IDisposable;
             if (enumerator.MoveNext())
                 return enumerator.Current;
             return null;

@@ -16,8 +16,9 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
         protected override bool DoConvert(IEnumerable? value, CultureInfo culture)
         {
             if (value == null) return false; 
-            // The enumerator is not disposed.
-            return value.GetEnumerator().MoveNext();
+            var enumerator = value.GetEnumerator();
+            using var disposableEnumerator = enumerator as IDisposable;
+            return enumerator.MoveNext();
         }
     }
 }
