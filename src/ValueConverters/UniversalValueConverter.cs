@@ -3,6 +3,7 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 	using System;
 	using System.ComponentModel;
 	using System.Globalization;
+	using System.Windows;
 
 
 
@@ -23,7 +24,7 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 		/// <summary>
 		/// Tries three routes in order: the target type's converter reading the value, the value
 		/// type's converter writing the target type, and finally the target converter parsing
-		/// value.ToString(). Any exception from any route yields null instead of breaking the
+		/// value.ToString(). Any exception from any route yields UnsetValue instead of breaking the
 		/// binding.
 		/// </summary>
 		private static object PerformConvert(object value, Type targetType, CultureInfo culture)
@@ -60,8 +61,9 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
 			catch
 			{
 				// Conversion failures are swallowed on purpose: a bad string typed into a bound
-				// field becomes null rather than an exception in the binding engine.
-				return null;
+				// field gives UnsetValue, which leaves the source as it is, rather than an
+				// exception in the binding engine.
+				return DependencyProperty.UnsetValue;
 			}
 		}
 
