@@ -15,9 +15,9 @@ public class CaseDataTemplateSelector : DataTemplateSelector
 	/// </summary>
 	public override DataTemplate? SelectTemplate(object? item, DependencyObject container)
 	{
-		foreach (CaseSelectorItem<DataTemplate> then in Cases)
+		foreach (CaseSelectorItem<DataTemplate> caseItem in Cases)
 		{
-			DataTemplate? appliedThen = then.TryApply(item);
+			DataTemplate? appliedThen = caseItem.TryApply(item);
 
 			if (appliedThen != null)
 			{

@@ -34,9 +34,9 @@ public class CaseStyleSelector : StyleSelector
 			item = converted;
 		}
 		
-		foreach (CaseSelectorItem<Style> then in Cases)
+		foreach (CaseSelectorItem<Style> caseItem in Cases)
 		{
-			Style? appliedThen = then.TryApply(item);
+			Style? appliedThen = caseItem.TryApply(item);
 			
 			if (appliedThen != null)
 			{
