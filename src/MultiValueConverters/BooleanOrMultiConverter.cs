@@ -22,8 +22,7 @@ namespace PRILEVIA.NextExtension.Windows.MultiValueConverters
 			{
 				// Every argument is converted even after a true result, so a later value that
 				// cannot be converted still throws.
-				var val2 = System.Convert.ToBoolean(val);
-				result |= val2;
+				result |= System.Convert.ToBoolean(val);
 			}
 
 			return result;

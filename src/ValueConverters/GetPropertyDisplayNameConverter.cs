@@ -54,17 +54,17 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
                 {
                     // Priority order: the library's display parameters, then DisplayAttribute,
                     // then DisplayNameAttribute; the first match wins.
-                    var dp = last.FindCustomAttributeRecursively<IPropertyDisplayParameters>();
-                    if (dp != null)
-                        return dp.Name;
-                    var da = last.FindCustomAttributeRecursively<DisplayAttribute>();
+                    var displayParameters = last.FindCustomAttributeRecursively<IPropertyDisplayParameters>();
+                    if (displayParameters != null)
+                        return displayParameters.Name;
+                    var displayAttribute = last.FindCustomAttributeRecursively<DisplayAttribute>();
                     // DisplayAttribute.Name can be null even when the attribute is present; that
                     // null is returned without trying the next attribute.
-                    if (da != null)
-                        return da.Name;
-                    var dna = last.FindCustomAttributeRecursively<DisplayNameAttribute>();
-                    if (dna != null)
-                        return dna.DisplayName;
+                    if (displayAttribute != null)
+                        return displayAttribute.Name;
+                    var displayNameAttribute = last.FindCustomAttributeRecursively<DisplayNameAttribute>();
+                    if (displayNameAttribute != null)
+                        return displayNameAttribute.DisplayName;
                 }
             }
 

@@ -24,14 +24,14 @@ namespace PRILEVIA.NextExtension.Windows.ValueConverters
             }
 
             // A converter parameter takes precedence over BaseType.
-            var bt = parameter ?? this.BaseType;
-            if (value != null && bt != null)
+            var baseType = parameter ?? this.BaseType;
+            if (value != null && baseType != null)
             {
                 if (value is Type type)
                 {
-                    return ProcessInvert(type.IsTypeOrDerivedType(bt));
+                    return ProcessInvert(type.IsTypeOrDerivedType(baseType));
                 }
-                return ProcessInvert(bt.IsInstanceOfType(value));
+                return ProcessInvert(baseType.IsInstanceOfType(value));
             }
 
             // With no value or no base type the result is false, or true when Invert is set.
