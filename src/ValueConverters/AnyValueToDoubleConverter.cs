@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Data;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

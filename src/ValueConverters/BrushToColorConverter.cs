@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Data;
 using System.Windows.Media;
 using Lib.NetExtension.Extensions;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

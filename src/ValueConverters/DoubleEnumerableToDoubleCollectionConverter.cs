@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
 using Lib.NetExtension.Extensions;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Windows;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
 using Lib.NetExtension.Misc;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Globalization;
 using System.Windows.Data;
 using Lib.NetExtension.Extensions;
-using Lib.NetExtension.Misc.Concurrency;
 using Lib.NetExtension.Misc.MetaData;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Data;
 using Lib.NetExtension.Extensions;
-using Lib.NetExtension.Misc.Concurrency;
 using Lib.NetExtension.Misc.MetaData;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters

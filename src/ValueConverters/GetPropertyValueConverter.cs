@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Reflection;
-using Lib.NetExtension.Misc.Concurrency;
 using Lib.NetExtension.Misc.MetaData;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters

@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.Windows.Data;
-using Lib.NetExtension.Misc.Concurrency;
 using Lib.NetExtension.Misc.MetaData;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters

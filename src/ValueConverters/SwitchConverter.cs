@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Windows.Markup;
 using Lib.NetExtension.Extensions;
 using Lib.NetExtension.Helpers;
-using Lib.NetExtension.Misc.Concurrency;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
 {

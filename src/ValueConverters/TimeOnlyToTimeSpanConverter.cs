@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
-using Lib.NetExtension.Misc.Concurrency;
 
 #if NET6_0_OR_GREATER
 namespace PRILEVIA.NextExtension.Windows.ValueConverters

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
-using Lib.NetExtension.Misc.Concurrency;
 using Lib.NetExtension.Representers;
 
 namespace PRILEVIA.NextExtension.Windows.ValueConverters
